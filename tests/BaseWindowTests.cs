@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using AddIn.Core;
+using AddIn.Gui;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
@@ -49,6 +50,53 @@ namespace AddIn.Tests
                 tool.Show(panel, DockState.Float);
                 Assert.Equal(DockState.Float, tool.DockState);
                 Assert.Throws<InvalidOperationException>(() => tool.Show(panel, DockState.Document));
+            }
+        }
+
+        private class MenuDoc : DocFormBase
+        {
+        }
+
+        private class MenuTool : ToolWinBase
+        {
+        }
+
+        [Fact]
+        public void WindowsLoadTheMenusHeldUnderTheirOwnTypeName()
+        {
+            using (Form form = new Form())
+            {
+                DockPanel panel = ShowPanel(form);
+                DocFormBase withoutService = new DocFormBase();
+                withoutService.Show(panel, DockState.Document);
+                Assert.Null(withoutService.ContextMenuStripClient);
+                Assert.Null(withoutService.ContextMenuStripCaption);
+
+                UiService uiService = new UiService();
+                ContextMenuStrip client = new ContextMenuStrip();
+                ContextMenuStrip caption = new ContextMenuStrip();
+                foreach (Type type in new Type[] { typeof(MenuDoc), typeof(MenuTool) })
+                {
+                    uiService.SetContextMenuStrip(type.FullName + "Client", client);
+                    uiService.SetContextMenuStrip(type.FullName + "Caption", caption);
+                }
+                AppFrame.GetServiceCollection().AddService(uiService);
+
+                MenuDoc doc = new MenuDoc();
+                doc.Show(panel, DockState.Document);
+                Assert.Same(client, doc.ContextMenuStripClient);
+                Assert.Same(caption, doc.ContextMenuStripCaption);
+                Assert.Same(caption, doc.TabPageContextMenuStrip);
+                MenuTool tool = new MenuTool();
+                tool.Show(panel, DockState.DockLeft);
+                Assert.Same(client, tool.ContextMenuStripClient);
+                Assert.Same(caption, tool.ContextMenuStripCaption);
+                Assert.Same(caption, tool.TabPageContextMenuStrip);
+
+                DocFormBase withoutMenus = new DocFormBase();
+                withoutMenus.Show(panel, DockState.Document);
+                Assert.Null(withoutMenus.ContextMenuStripCaption);
+                Assert.Null(withoutMenus.TabPageContextMenuStrip);
             }
         }
     }
