@@ -6,8 +6,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace AddIn.Gui
 {
     /// <summary>
-    /// The start: a shell window with one document and one tool pane, whose tab menus come from
-    /// the UI service.
+    /// The start: a shell window with one document and one tool pane.
     /// </summary>
     public static class Program
     {

@@ -10,7 +10,7 @@ namespace AddIn.Core
         private readonly Dictionary<string, ServiceBase> _services = new Dictionary<string, ServiceBase>();
 
         /// <summary>
-        /// Registers the service under its type's full name, in place of one already there.
+        /// Registers the service, in place of one of the same type.
         /// </summary>
         public void AddService(ServiceBase service)
         {

@@ -20,8 +20,7 @@ namespace AddIn.Gui
         }
 
         /// <summary>
-        /// Null when no menu is held under the name. The base windows pass true for fromWindow;
-        /// the lookup is the same either way.
+        /// Null when no menu is held under the name; fromWindow, true from the windows, changes nothing.
         /// </summary>
         public ContextMenuStrip GetContextMenuStrip(string name, bool fromWindow)
         {

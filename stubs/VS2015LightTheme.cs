@@ -1,14 +1,10 @@
-// Stand-in for the theme package DockPanelSuite.ThemeVS2015, which the registry does not serve.
-// It is no renderer: it hands the panel the core package's own default painters and an empty
-// colour palette, so that the panel accepts it as a theme and shows its contents.
+// Stand-in for the theme package DockPanelSuite.ThemeVS2015, not served here. No renderer: the core
+// package's default painters and an empty palette, so that the panel shows its contents.
 using System.Drawing;
 using System.Reflection;
 
 namespace WeifenLuo.WinFormsUI.Docking
 {
-    /// <summary>
-    /// Stand-in for the light theme of the theme package.
-    /// </summary>
     public class VS2015LightTheme : ThemeBase, IPaletteFactory, DockPanelExtender.IAutoHideStripFactory
     {
         public VS2015LightTheme()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 using AddIn.Core;
 using AddIn.Gui;
@@ -11,9 +12,6 @@ namespace AddIn.Tests
 {
     public class BaseWindowTests
     {
-        /// <summary>
-        /// Shows the form filled by a DockPanel with the stand-in theme.
-        /// </summary>
         private static DockPanel ShowPanel(Form form)
         {
             DockPanel panel = new DockPanel();
@@ -98,6 +96,44 @@ namespace AddIn.Tests
                 Assert.Null(withoutMenus.ContextMenuStripCaption);
                 Assert.Null(withoutMenus.TabPageContextMenuStrip);
             }
+        }
+
+        /// <summary>
+        /// The start runs in a domain of its own, so its UI service stays out of AppFrame here.
+        /// </summary>
+        [Fact]
+        public void StartShowsBothWindowsWithTheCloseMenusItRegistered()
+        {
+            AppDomain domain = AppDomain.CreateDomain("Start", null, AppDomain.CurrentDomain.SetupInformation);
+            domain.DoCallBack(RunStart);
+            AppDomain.Unload(domain);
+        }
+
+        private static void RunStart()
+        {
+            Timer timer = new Timer();
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                Form[] forms = new Form[Application.OpenForms.Count];
+                ((ICollection)Application.OpenForms).CopyTo(forms, 0);
+                Assert.Equal(3, forms.Length);
+                foreach (Form form in forms)
+                {
+                    DockContent window = form as DockContent;
+                    if (window != null)
+                    {
+                        Assert.Equal(window is DocFormBase ? DockState.Document : DockState.DockLeft, window.DockState);
+                        ToolStripItemCollection items = window.TabPageContextMenuStrip.Items;
+                        Assert.Equal("Close", items[0].Text);
+                        items[0].PerformClick();
+                        Assert.True(window.IsDisposed);
+                    }
+                }
+                Application.Exit();
+            };
+            timer.Start();
+            Program.Main();
         }
     }
 }
