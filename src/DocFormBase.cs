@@ -48,21 +48,21 @@ namespace AddIn.Core
             {
                 ServiceCollection srvCollection = AppFrame.GetServiceCollection();
                 ServiceBase srvUi = srvCollection.GetService("AddIn.Gui.UiService");
-                Type _type = srvUi.GetType();
+                Type serviceType = srvUi.GetType();
                 if (srvUi != null)
                 {
-                    Type _type2 = this.GetType();
+                    Type windowType = this.GetType();
                     // The key is the runtime type's full name plus the enum member name, e.g. a
                     // subclass AddIn.Foo.MyDoc asks for "AddIn.Foo.MyDocClient". Each subclass
                     // therefore gets its own menus. The call is made by name, so a missing method
                     // or a mismatched signature throws at run time.
-                    _contextMenuStripClient = _type.InvokeMember("GetContextMenuStrip", System.Reflection.BindingFlags.InvokeMethod
+                    _contextMenuStripClient = serviceType.InvokeMember("GetContextMenuStrip", System.Reflection.BindingFlags.InvokeMethod
                         | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null,
-                        srvUi, new object[] { _type2.FullName + ContextMenuArea.Client.ToString(), true }) as ContextMenuStrip;
+                        srvUi, new object[] { windowType.FullName + ContextMenuArea.Client.ToString(), true }) as ContextMenuStrip;
 
-                    _contextMenuStripCaption = _type.InvokeMember("GetContextMenuStrip", System.Reflection.BindingFlags.InvokeMethod
+                    _contextMenuStripCaption = serviceType.InvokeMember("GetContextMenuStrip", System.Reflection.BindingFlags.InvokeMethod
                     | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null,
-                    srvUi, new object[] { _type2.FullName + ContextMenuArea.Caption.ToString(), true }) as ContextMenuStrip;
+                    srvUi, new object[] { windowType.FullName + ContextMenuArea.Caption.ToString(), true }) as ContextMenuStrip;
                     
                     // A null caption menu leaves the tab's existing menu in place.
                     if (_contextMenuStripCaption != null)

@@ -50,19 +50,19 @@ namespace AddIn.Core
             {
                 ServiceCollection srvCollection = AppFrame.GetServiceCollection();
                 ServiceBase srvUi = srvCollection.GetService("AddIn.Gui.UiService");
-                Type _type = srvUi.GetType();
+                Type serviceType = srvUi.GetType();
                 if (srvUi != null)
                 {
-                    Type _type2 = this.GetType();
+                    Type windowType = this.GetType();
                     // The key is the runtime type's full name plus "Client" or "Caption", so
                     // derived panes look up their own menus rather than this base's.
-                    _contextMenuStripClient = _type.InvokeMember("GetContextMenuStrip", System.Reflection.BindingFlags.InvokeMethod
+                    _contextMenuStripClient = serviceType.InvokeMember("GetContextMenuStrip", System.Reflection.BindingFlags.InvokeMethod
                         | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null,
-                        srvUi, new object[] { _type2.FullName + ContextMenuArea.Client.ToString(), true }) as ContextMenuStrip;
+                        srvUi, new object[] { windowType.FullName + ContextMenuArea.Client.ToString(), true }) as ContextMenuStrip;
 
-                    _contextMenuStripCaption = _type.InvokeMember("GetContextMenuStrip", System.Reflection.BindingFlags.InvokeMethod
+                    _contextMenuStripCaption = serviceType.InvokeMember("GetContextMenuStrip", System.Reflection.BindingFlags.InvokeMethod
                     | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null,
-                    srvUi, new object[] { _type2.FullName + ContextMenuArea.Caption.ToString(), true }) as ContextMenuStrip;
+                    srvUi, new object[] { windowType.FullName + ContextMenuArea.Caption.ToString(), true }) as ContextMenuStrip;
 
                     // The tab keeps its default menu when no caption menu is returned.
                     if (_contextMenuStripCaption != null)
