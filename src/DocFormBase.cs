@@ -20,7 +20,7 @@ namespace AddIn.Core
             this.ClientSize = new System.Drawing.Size(292, 266);
             // Document only, so this window can never be docked to a side or floated.
             this.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Document;
-            this.Font = new Font("宋体", 9f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.Font = new Font("宋体", 9f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, 134);
             this.Name = "DocFormBase";
             this.ResumeLayout(false);
         }

@@ -21,7 +21,7 @@ namespace AddIn.Core
             // Document is left out, so tool panes never open among the document tabs.
             this.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight
                 | DockAreas.DockTop | DockAreas.DockBottom;
-            this.Font = new Font("宋体", 9f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.Font = new Font("宋体", 9f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, 134);
             this.Name = "ToolWinBase";
             this.ResumeLayout(false);
         }
